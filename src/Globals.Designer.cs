@@ -11,6 +11,8 @@ namespace cyvenor
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "17.0.0.0")]
     internal sealed partial class Globals
     {
+        private static ThisAddIn _ThisAddIn;
+
         private static Microsoft.Office.Tools.Outlook.Factory _factory;
 
         private static ThisRibbonCollection _ThisRibbonCollection;
@@ -88,6 +90,15 @@ namespace cyvenor
                 return _ThisFormRegionCollection;
 
             }
+        }
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCode()]
+    internal sealed partial class ThisRibbonCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase
+    {
+        internal ThisRibbonCollection(Microsoft.Office.Tools.Ribbon.RibbonFactory factory) :
+                base(factory)
+        {
         }
     }
 

@@ -17,6 +17,11 @@ namespace cyvenor {
 
         public dynamic PubListData;
 
+        private Microsoft.Office.Tools.CustomTaskPane myCustomTaskPane;
+        private PublicationListPage myUserControl1;
+        private loginWindow loginWindow1;
+        private welcome welcomewindow;
+
         protected override Microsoft.Office.Core.IRibbonExtensibility CreateRibbonExtensibilityObject() {
             return new Ribbon();
         }
@@ -297,6 +302,11 @@ namespace cyvenor {
         public void SignOut() {
             Properties.Settings.Default.apiKey = "";
             Properties.Settings.Default.Save();
+        }
+
+        private void ThisAddIn_Startup(object sender, System.EventArgs e) {
+            Application.ItemSend += new Outlook.ApplicationEvents_11_ItemSendEventHandler(Application_ItemSend);
+            Application.Inspectors.NewInspector += new Outlook.InspectorsEvents_NewInspectorEventHandler(Inspectors_NewInspector);
         }
 
         private void ThisAddIn_Shutdown(object sender, System.EventArgs e) {
