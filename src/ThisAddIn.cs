@@ -83,7 +83,7 @@ namespace cyvenor {
             myCustomTaskPane.Visible = true;
 
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://jalnelio.it/api/v2/publications/listbasic?allworkspaces=true");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.apiUrl + "publications/listbasic?allworkspaces=true");
 
 
             string username = "";
@@ -243,7 +243,7 @@ namespace cyvenor {
         public string GetAPIKey(string email, string password) {
 
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://jalnelio.it/api/v2/me/apikey?app=outlook&email=" + Uri.EscapeDataString(email ?? "") + "&pw=" + Uri.EscapeDataString(Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(password))) + "&base64pw=true");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.apiUrl + "me/apikey?app=outlook&email=" + Uri.EscapeDataString(email ?? "") + "&pw=" + Uri.EscapeDataString(Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(password))) + "&base64pw=true");
 
             request.Method = "GET";
 
@@ -275,7 +275,7 @@ namespace cyvenor {
         public string GetPublication(int id) {
 
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://jalnelio.it/api/v2/publications/" + id + "/html/email?markers=true");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.apiUrl + "publications/" + id + "/html/email?markers=true");
 
             string username = "";
             string password = Properties.Settings.Default.apiKey;
@@ -313,17 +313,25 @@ namespace cyvenor {
         }
 
         public class WorkspaceList {
+            public List<Workspace> data;
+
             public WorkspaceList() {
 
             }
         }
 
         public class Workspace {
+            public string name;
+            public List<Pub> pubs;
+
             public Workspace() {
             }
         }
 
         public class Pub {
+            public string id;
+            public string title;
+
             public Pub() {
 
             }

@@ -47,5 +47,14 @@ namespace cyvenor.Properties {
                 this["uniqueTracking"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://jalnelio.it/api/v2/")]
+        public string apiUrl {
+            get {
+                return ((string)(this["apiUrl"]));
+            }
+        }
     }
 }
