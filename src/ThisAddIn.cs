@@ -351,7 +351,7 @@ namespace cyvenor {
 
                     int index2 = mail.HTMLBody.IndexOf("/open/email/") + 12;
 
-                    if (index2 > 0) {
+                    if (index2 > 11) {
 
                         string pubid = mail.HTMLBody.Substring(index2, 15);
 

@@ -80,7 +80,7 @@ namespace Microsoft.Office.Interop.Outlook
     public class MailItem
     {
         readonly Application application;
-        string to, cc, bcc, subject, htmlBody = "";
+        string to, cc, bcc, subject, htmlBody = "<html><body></body></html>";
 
         internal MailItem(Application application)
         {
