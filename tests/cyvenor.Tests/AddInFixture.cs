@@ -26,8 +26,6 @@ namespace cyvenor.Tests
             Server = new Server(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "accounts.json"));
             apiUrl = "http://127.0.0.1:" + port + "/api/v2/";
             Properties.Settings.Default["apiUrl"] = apiUrl;
-            Properties.Settings.Default.apiKey = "";
-            Properties.Settings.Default.Save();
             Host = new AddInHost(typeof(ThisAddIn).Assembly.Location);
             Host.Window.Show();
         }
@@ -49,11 +47,7 @@ namespace cyvenor.Tests
             Properties.Settings.Default["apiUrl"] = apiUrl;
         }
 
-        public void SignOut()
-        {
-            Properties.Settings.Default.apiKey = "";
-            Properties.Settings.Default.Save();
-        }
+        public void SignOut() => Globals.ThisAddIn.SignOut();
 
         /// <summary>Signed in, with the publication list open on the given workspace.</summary>
         public void OpenList(string workspace = "Personal Workspace")
