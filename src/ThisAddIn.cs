@@ -35,6 +35,9 @@ namespace cyvenor {
             }
 
             if (apiKey == "") {
+                if (myCustomTaskPane != null) {
+                    this.CustomTaskPanes.Remove(myCustomTaskPane);
+                }
                 this.loginWindow1 = new cyvenor.loginWindow();
                 myCustomTaskPane = this.CustomTaskPanes.Add(this.loginWindow1, "Sign In");
                 myCustomTaskPane.Visible = true;
@@ -74,6 +77,7 @@ namespace cyvenor {
 
             if (myCustomTaskPane != null) {
                 myCustomTaskPane.Visible = false;
+                this.CustomTaskPanes.Remove(myCustomTaskPane);
             }
 
             this.myUserControl1 = new cyvenor.PublicationListPage();
@@ -233,6 +237,7 @@ namespace cyvenor {
             this.loginWindow1 = new cyvenor.loginWindow();
 
             myCustomTaskPane.Visible = false;
+            this.CustomTaskPanes.Remove(myCustomTaskPane);
 
             this.welcomewindow = new cyvenor.welcome();
             myCustomTaskPane = this.CustomTaskPanes.Add(this.welcomewindow, "IMPORTANT");
@@ -267,7 +272,10 @@ namespace cyvenor {
         }
 
         public void AddPublication(string html) {
-            Outlook.MailItem vstoMail = Globals.ThisAddIn.Application.ActiveInspector().CurrentItem as Outlook.MailItem;
+            Outlook.MailItem vstoMail = Globals.ThisAddIn.Application.ActiveInspector()?.CurrentItem as Outlook.MailItem;
+            if (vstoMail == null) {
+                return;
+            }
             vstoMail.HTMLBody += html;
 
         }
@@ -369,13 +377,17 @@ namespace cyvenor {
 
                         int jalneliobodystart_index = mail.HTMLBody.IndexOf(">*--*#|#*--*<");
 
-                        string temphtmlbod = mail.HTMLBody.Substring(jalneliobodystart_index);
+                        if (jalneliobodystart_index >= 0) {
 
-                        int jalnelio_index = jalneliobodystart_index + temphtmlbod.IndexOf("</table>") + 8;
+                            string temphtmlbod = mail.HTMLBody.Substring(jalneliobodystart_index);
 
-                        string jalneliobody = mail.HTMLBody.Substring(jalnelio_index);
+                            int jalnelio_index = jalneliobodystart_index + temphtmlbod.IndexOf("</table>") + 8;
 
-                        mail.HTMLBody = body + HTMLOfSelectedPub + jalneliobody;
+                            string jalneliobody = mail.HTMLBody.Substring(jalnelio_index);
+
+                            mail.HTMLBody = body + HTMLOfSelectedPub + jalneliobody;
+
+                        }
 
                         //now replace every style block with the single shared style:
                         mail.HTMLBody = System.Text.RegularExpressions.Regex.Replace(mail.HTMLBody, @"(<style.+?</style>)", style, System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);

@@ -68,6 +68,12 @@ namespace Microsoft.Office.Tools
             return pane;
         }
 
+        public bool Remove(CustomTaskPane customTaskPane)
+        {
+            site.Controls.Remove(customTaskPane.Frame);
+            return Panes.Remove(customTaskPane);
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
 
