@@ -18,9 +18,9 @@ namespace cyvenor {
         public dynamic PubListData;
 
         private Microsoft.Office.Tools.CustomTaskPane myCustomTaskPane;
-        private PublicationListPage myUserControl1;
-        private loginWindow loginWindow1;
-        private welcome welcomewindow;
+        private PublicationListPage publicationListPage;
+        private loginWindow loginPage;
+        private welcome welcomePage;
 
         protected override Microsoft.Office.Core.IRibbonExtensibility CreateRibbonExtensibilityObject() {
             return new Ribbon();
@@ -38,8 +38,8 @@ namespace cyvenor {
                 if (myCustomTaskPane != null) {
                     this.CustomTaskPanes.Remove(myCustomTaskPane);
                 }
-                this.loginWindow1 = new cyvenor.loginWindow();
-                myCustomTaskPane = this.CustomTaskPanes.Add(this.loginWindow1, "Sign In");
+                this.loginPage = new cyvenor.loginWindow();
+                myCustomTaskPane = this.CustomTaskPanes.Add(this.loginPage, "Sign In");
                 myCustomTaskPane.Visible = true;
             } else {
                 GetPubList();
@@ -53,9 +53,9 @@ namespace cyvenor {
                 //hash salt is predefined string "feefifofum" followed by the lowercased recipient email,
                 //and then takes first 7 letters of resulting sha256 hash
 
-                string feefifofum = "feefifofum";
+                string saltPrefix = "feefifofum";
                 email = email.ToLower();
-                hashSalt = GetStringSha256Hash(feefifofum + email).Substring(0,7);
+                hashSalt = GetStringSha256Hash(saltPrefix + email).Substring(0,7);
             }
 
             return HTML.Replace(".it/open/email/", ".it/uo/" + hashSalt + "/").Replace(".it/c/", ".it/c/" + hashSalt + "/");
@@ -80,9 +80,9 @@ namespace cyvenor {
                 this.CustomTaskPanes.Remove(myCustomTaskPane);
             }
 
-            this.myUserControl1 = new cyvenor.PublicationListPage();
+            this.publicationListPage = new cyvenor.PublicationListPage();
 
-            myCustomTaskPane = this.CustomTaskPanes.Add(this.myUserControl1, "Select");
+            myCustomTaskPane = this.CustomTaskPanes.Add(this.publicationListPage, "Select");
 
             myCustomTaskPane.Visible = true;
 
@@ -122,7 +122,7 @@ namespace cyvenor {
 
         public void ListWorkspaces() {
 
-            myUserControl1.ClearFolderList();
+            publicationListPage.ClearFolderList();
 
             int doesworkspaceexist = 0;
 
@@ -130,7 +130,7 @@ namespace cyvenor {
 
                 foreach (var item in PubListData.data) {
 
-                    myUserControl1.AddWorkspace(item.name);
+                    publicationListPage.AddWorkspace(item.name);
 
                     string wsname = item.name;
                     if (wsname == "**personal**") {
@@ -149,19 +149,19 @@ namespace cyvenor {
                 }
 
             } else {
-                myUserControl1.AddWorkspace("Personal Workspace");
+                publicationListPage.AddWorkspace("Personal Workspace");
 
                 Properties.Settings.Default.selectedWorkspace = "Personal Workspace";
                 Properties.Settings.Default.Save();
             }
 
-            myUserControl1.SelectWorkspace();
+            publicationListPage.SelectWorkspace();
 
         }
 
         public void ListFolders() {
 
-            myUserControl1.ClearWorkspaceList();
+            publicationListPage.ClearWorkspaceList();
 
             int doesworkspaceexist = 0;
 
@@ -169,7 +169,7 @@ namespace cyvenor {
 
                 foreach (var item in PubListData.data) {
 
-                    myUserControl1.AddWorkspace(item.name);
+                    publicationListPage.AddWorkspace(item.name);
 
                     string wsname = item.name;
                     if (wsname == "**personal**") {
@@ -188,18 +188,18 @@ namespace cyvenor {
                 }
 
             } else {
-                myUserControl1.AddWorkspace("Personal Workspace");
+                publicationListPage.AddWorkspace("Personal Workspace");
 
                 Properties.Settings.Default.selectedWorkspace = "Personal Workspace";
                 Properties.Settings.Default.Save();
             }
 
-            myUserControl1.SelectWorkspace();
+            publicationListPage.SelectWorkspace();
         }
 
         public void ListPubs() {
 
-            myUserControl1.ClearList();
+            publicationListPage.ClearList();
 
             if (PubListData != null) {
 
@@ -218,7 +218,7 @@ namespace cyvenor {
 
                             string title = pub.title;
 
-                            myUserControl1.AddItem(id, title);
+                            publicationListPage.AddItem(id, title);
 
                         }
 
@@ -234,13 +234,13 @@ namespace cyvenor {
             Properties.Settings.Default.apiKey = apiKey;
             Properties.Settings.Default.Save();
 
-            this.loginWindow1 = new cyvenor.loginWindow();
+            this.loginPage = new cyvenor.loginWindow();
 
             myCustomTaskPane.Visible = false;
             this.CustomTaskPanes.Remove(myCustomTaskPane);
 
-            this.welcomewindow = new cyvenor.welcome();
-            myCustomTaskPane = this.CustomTaskPanes.Add(this.welcomewindow, "IMPORTANT");
+            this.welcomePage = new cyvenor.welcome();
+            myCustomTaskPane = this.CustomTaskPanes.Add(this.welcomePage, "IMPORTANT");
             myCustomTaskPane.Visible = true;
 
         }
@@ -353,23 +353,23 @@ namespace cyvenor {
 
             if (mail != null) {
 
-                int index = mail.HTMLBody.IndexOf("jalnelioemailcontainer");
+                int containerIndex = mail.HTMLBody.IndexOf("jalnelioemailcontainer");
 
-                if (index > 0) {
+                if (containerIndex > 0) {
 
-                    int index2 = mail.HTMLBody.IndexOf("/open/email/") + 12;
+                    int pubIdStart = mail.HTMLBody.IndexOf("/open/email/") + 12;
 
-                    if (index2 > 11) {
+                    if (pubIdStart > 11) {
 
-                        string pubid = mail.HTMLBody.Substring(index2, 15);
+                        string pubIdAndRest = mail.HTMLBody.Substring(pubIdStart, 15);
 
-                        int index3 = pubid.IndexOf("/");
+                        int pubIdLength = pubIdAndRest.IndexOf("/");
 
-                        string pubid2 = mail.HTMLBody.Substring(index2, index3);
+                        string pubId = mail.HTMLBody.Substring(pubIdStart, pubIdLength);
 
-                        string HTMLOfSelectedPub = GetPublication(int.Parse(pubid2));
+                        string HTMLOfSelectedPub = GetPublication(int.Parse(pubId));
 
-                        string body = mail.HTMLBody.Substring(0, index);
+                        string body = mail.HTMLBody.Substring(0, containerIndex);
 
                         int bodystart_index = body.LastIndexOf("<table");
 
@@ -414,16 +414,16 @@ namespace cyvenor {
 
                                 if (recipientType == "olExchangeDistributionListAddressEntry") {
                                     // This Recipient is an Exchange distribution list, open it.  
-                                    Outlook.ExchangeDistributionList list = (Outlook.ExchangeDistributionList)recip.AddressEntry.GetExchangeDistributionList();
+                                    Outlook.ExchangeDistributionList list = recip.AddressEntry.GetExchangeDistributionList();
                                     Outlook.AddressEntries DLMembers = list.GetExchangeDistributionListMembers();
 
                                     recursiveDistributionListProcessing(DLMembers);
                                     
                                 } else {
 
-                                    string email2 = (pa.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x39FE001E").ToString());
+                                    string smtpAddress = pa.GetProperty("http://schemas.microsoft.com/mapi/proptag/0x39FE001E").ToString();
 
-                                    AddRecipient(email2);
+                                    AddRecipient(smtpAddress);
 
                                 }
 
@@ -470,7 +470,7 @@ namespace cyvenor {
                                     string recipientType = recipient.AddressEntryUserType.ToString();
                                     if (recipientType == "olExchangeDistributionListAddressEntry")
                                     {
-                                        Outlook.ExchangeDistributionList list = (Outlook.ExchangeDistributionList)recipient.GetExchangeDistributionList();
+                                        Outlook.ExchangeDistributionList list = recipient.GetExchangeDistributionList();
                                         Outlook.AddressEntries DLMembers2 = list.GetExchangeDistributionListMembers();
                                         recursiveDistributionListProcessing(DLMembers2);
                                     }
@@ -502,7 +502,7 @@ namespace cyvenor {
         private void Inspectors_NewInspector(
     Microsoft.Office.Interop.Outlook.Inspector Inspector) {
 
-            Outlook.MailItem mailItem = (Inspector.CurrentItem as Outlook.MailItem);
+            Outlook.MailItem mailItem = Inspector.CurrentItem as Outlook.MailItem;
 
         }
 
