@@ -16,10 +16,10 @@ namespace cyvenor
         private void InitializeComponent()
         {
             this.pubListBox = new System.Windows.Forms.ListBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.addPublicationButton = new System.Windows.Forms.Button();
             this.SignOutLink = new System.Windows.Forms.LinkLabel();
             this.workspaceListBox = new System.Windows.Forms.ComboBox();
-            this.Refresh = new System.Windows.Forms.Button();
+            this.refreshButton = new System.Windows.Forms.Button();
             this.folderListBox = new System.Windows.Forms.ComboBox();
             this.BCCinfo = new System.Windows.Forms.Label();
             this.versionNumLabel = new System.Windows.Forms.Label();
@@ -35,15 +35,15 @@ namespace cyvenor
             this.pubListBox.TabIndex = 0;
             this.pubListBox.SelectedIndexChanged += new System.EventHandler(this.pubListBox_SelectedIndexChanged);
             // 
-            // button1
+            // addPublicationButton
             // 
-            this.button1.Location = new System.Drawing.Point(3, 403);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(200, 40);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Add Publication";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.addPublicationButton.Location = new System.Drawing.Point(3, 403);
+            this.addPublicationButton.Name = "addPublicationButton";
+            this.addPublicationButton.Size = new System.Drawing.Size(200, 40);
+            this.addPublicationButton.TabIndex = 1;
+            this.addPublicationButton.Text = "Add Publication";
+            this.addPublicationButton.UseVisualStyleBackColor = true;
+            this.addPublicationButton.Click += new System.EventHandler(this.addPublicationButton_Click);
             // 
             // SignOutLink
             // 
@@ -66,15 +66,15 @@ namespace cyvenor
             this.workspaceListBox.TabIndex = 4;
             this.workspaceListBox.SelectionChangeCommitted += new System.EventHandler(this.workspaceListBox_SelectionChangeCommitted);
             // 
-            // Refresh
+            // refreshButton
             // 
-            this.Refresh.Location = new System.Drawing.Point(144, 10);
-            this.Refresh.Name = "Refresh";
-            this.Refresh.Size = new System.Drawing.Size(56, 23);
-            this.Refresh.TabIndex = 5;
-            this.Refresh.Text = "Refresh";
-            this.Refresh.UseVisualStyleBackColor = true;
-            this.Refresh.Click += new System.EventHandler(this.refresh_click);
+            this.refreshButton.Location = new System.Drawing.Point(144, 10);
+            this.refreshButton.Name = "refreshButton";
+            this.refreshButton.Size = new System.Drawing.Size(56, 23);
+            this.refreshButton.TabIndex = 5;
+            this.refreshButton.Text = "Refresh";
+            this.refreshButton.UseVisualStyleBackColor = true;
+            this.refreshButton.Click += new System.EventHandler(this.refresh_click);
             // 
             // folderListBox
             // 
@@ -116,7 +116,7 @@ namespace cyvenor
             this.uniqueTrackingCheck.TabIndex = 10;
             this.uniqueTrackingCheck.Text = "Enable advanced analytics";
             this.uniqueTrackingCheck.UseVisualStyleBackColor = true;
-            this.uniqueTrackingCheck.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.uniqueTrackingCheck.CheckedChanged += new System.EventHandler(this.uniqueTrackingCheck_CheckedChanged);
             // 
             // PublicationListPage
             // 
@@ -126,10 +126,10 @@ namespace cyvenor
             this.Controls.Add(this.versionNumLabel);
             this.Controls.Add(this.BCCinfo);
             this.Controls.Add(this.folderListBox);
-            this.Controls.Add(this.Refresh);
+            this.Controls.Add(this.refreshButton);
             this.Controls.Add(this.workspaceListBox);
             this.Controls.Add(this.SignOutLink);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.addPublicationButton);
             this.Controls.Add(this.pubListBox);
             this.Margin = new System.Windows.Forms.Padding(2);
             this.Name = "PublicationListPage";
@@ -141,10 +141,10 @@ namespace cyvenor
         }
 
         private System.Windows.Forms.ListBox pubListBox;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button addPublicationButton;
         private System.Windows.Forms.LinkLabel SignOutLink;
         private System.Windows.Forms.ComboBox workspaceListBox;
-        private System.Windows.Forms.Button Refresh;
+        private System.Windows.Forms.Button refreshButton;
         private System.Windows.Forms.ComboBox folderListBox;
         private System.Windows.Forms.Label BCCinfo;
         private System.Windows.Forms.Label versionNumLabel;

@@ -74,7 +74,7 @@ namespace cyvenor
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void addPublicationButton_Click(object sender, EventArgs e)
         {
             object item = this.pubListBox.SelectedItem;
             if (item == null)
@@ -102,8 +102,7 @@ namespace cyvenor
         private void workspaceListBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
             object item = this.workspaceListBox.SelectedItem;
-            var settings = Properties.Settings.Default;
-            settings.selectedWorkspace = (string)item.GetType().GetProperty("Text").GetGetMethod().Invoke(item, null);
+            Properties.Settings.Default.selectedWorkspace = (string)item.GetType().GetProperty("Text").GetGetMethod().Invoke(item, null);
             Properties.Settings.Default.Save();
 
             Globals.ThisAddIn.ListPubs();
@@ -129,7 +128,7 @@ namespace cyvenor
             }
         }
 
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void uniqueTrackingCheck_CheckedChanged(object sender, EventArgs e)
         {     
             if (this.uniqueTrackingCheck.Checked)
             {

@@ -21,7 +21,7 @@ namespace cyvenor
         }
         public Bitmap GetCustomImage(Office.IRibbonControl control)
         {
-            return (Properties.Resources.logo_filled);
+            return Properties.Resources.logo_filled;
 
         }
         public string GetCustomUI(string ribbonID)

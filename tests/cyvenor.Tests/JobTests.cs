@@ -82,7 +82,7 @@ namespace cyvenor.Tests
             Raise(workspaces, "OnSelectionChangeCommitted", EventArgs.Empty);
             Assert.Equal(f.Account.workspaces[1].pubs.Select(p => p.title), f.Items("pubListBox"));
 
-            f.Find<Button>("Refresh").PerformClick();
+            f.Find<Button>("refreshButton").PerformClick();
             Assert.Equal("Marketing", f.Find<ComboBox>("workspaceListBox").Text);
             f.Restart();
             f.PressRibbonButton();
@@ -98,7 +98,7 @@ namespace cyvenor.Tests
             pub.title = "Renamed";
             try
             {
-                f.Find<Button>("Refresh").PerformClick();
+                f.Find<Button>("refreshButton").PerformClick();
                 Assert.Contains("Renamed", f.Items("pubListBox"));
             }
             finally { pub.title = title; }
@@ -109,11 +109,11 @@ namespace cyvenor.Tests
         {
             f.OpenList();
             Mail.HTMLBody = "<p>Hello</p>";
-            f.Find<Button>("button1").PerformClick();
+            f.Find<Button>("addPublicationButton").PerformClick();
             Assert.Equal("<p>Hello</p>", Mail.HTMLBody);
 
             f.Find<ListBox>("pubListBox").SelectedIndex = 0;
-            f.Find<Button>("button1").PerformClick();
+            f.Find<Button>("addPublicationButton").PerformClick();
             Assert.Equal("<p>Hello</p>" + Globals.ThisAddIn.GetPublication(1001), Mail.HTMLBody);
             Assert.Contains(f.Account.workspaces[0].pubs[0].body, f.Host.Window.Body.Text);
         }
@@ -149,7 +149,7 @@ namespace cyvenor.Tests
             window.BCC.Text = bcc;
             window.Body.Text = "<p>Hello</p>";
             f.Find<ListBox>("pubListBox").SelectedIndex = 0;
-            f.Find<Button>("button1").PerformClick();
+            f.Find<Button>("addPublicationButton").PerformClick();
             window.Body.Text += "<p>Bye</p>";
             var pub = f.Account.workspaces[0].pubs[0];
             string body = pub.body;
